@@ -70,7 +70,7 @@ namespace Honeywell.RALTERIX.ACCommon.Common
 
         public void EmailLog(string message)
         {
-            Logger.Write(message, "EmailTraceListerners");
+            Logger.Write(message, "EmailTraceListener");
         }
 
         public void ExceptionLogMessagetoTextFile(string message)
