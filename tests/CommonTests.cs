@@ -6,6 +6,9 @@ using Honeywell.RALTERIX.ACCommon.Common;
 using Honeywell.RALTERIX.ACCommon.XML;
 using Xunit;
 
+// ErrorLog's listeners and the programs' contexts are static, shared by every test.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Honeywell.RALTERIX.Tests
 {
     public class CommonTests

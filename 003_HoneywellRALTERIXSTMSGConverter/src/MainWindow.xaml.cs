@@ -1,5 +1,5 @@
 using Honeywell.RALTERIX.STMSGConverter.ViewModel;
-using Honeywell.RALTERIX.STMSGConverter.Logging;
+using Honeywell.RALTERIX.ACCommon.Common;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -243,7 +243,7 @@ namespace Honeywell.RALTERIX.STMSGConverter
                     // Example: "STD120-E1H-" becomes "STD120-E1H".
                     if(transformedCode.ToString().Length > 0)
                     this.txtNewCode.Text = transformedCode.ToString().Substring(0, transformedCode.ToString().Length - 1).ToUpper();
-                    List<DescriptionInfo> listInfo = LegacyModelCodeConverter.descriptionTable;
+                    DataTable listInfo = LegacyModelCodeConverter.descriptionTable;
                     this.txtBlckConversions.Visibility = System.Windows.Visibility.Hidden;
                     //Configure the report viewer display and data set
                     this.windowsFormsHost.Visibility = System.Windows.Visibility.Visible;
