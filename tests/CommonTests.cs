@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Xml;
 using Honeywell.RALTERIX.ACCommon.Common;
+using Honeywell.RALTERIX.ACCommon.IO;
 using Honeywell.RALTERIX.ACCommon.XML;
 using Xunit;
 
@@ -67,6 +68,23 @@ namespace Honeywell.RALTERIX.Tests
 
             Assert.Equal("B4", XmlUtil.GetValue(doc.DocumentElement, "Span"));
             Assert.Equal(string.Empty, XmlUtil.GetValue(doc.DocumentElement, "Model"));
+        }
+    
+        [Theory]
+        [InlineData("0", "STA822", 5, "")]
+        [InlineData("1", "STD810", 4, "B13")]
+        [InlineData("2", "STG830", 8, "")]
+        public void MetaDataGivesTheModelsAndCellsOfEachType(string selectionIndex, string firstModel, int modelCount, string staticPressureCell)
+        {
+            AccuracyCalculatorMetaDataMaster.Reset();
+            string[] modelNames = AccuracyCalculatorMetaDataMaster.GetInstance().GetModelNames(selectionIndex);
+            ACMetaDataCellItem cells = AccuracyCalculatorMetaDataMaster.GetInstance().GetCellInformation(selectionIndex);
+
+            Assert.Equal(firstModel, modelNames[0]);
+            Assert.Equal(modelCount, modelNames.Length);
+            Assert.Equal("B2", cells.SelectedModel);
+            Assert.Equal("H2", cells.PressureUnitsMin);
+            Assert.Equal(staticPressureCell, cells.StaticPressure);
         }
     }
 }

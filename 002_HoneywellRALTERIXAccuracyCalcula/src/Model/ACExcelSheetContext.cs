@@ -1,4 +1,7 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Linq;
 using Microsoft.Office.Interop.Excel;
 using Excel = Microsoft.Office.Interop.Excel;
@@ -65,6 +68,7 @@ namespace Honeywell.RALTERIX.AccuracyCalculator.Model
                 oWB = oXL.Workbooks.Open(TempFilePathWithName,
                    Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing,
                     Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+                oSheet = (Excel._Worksheet)oWB.ActiveSheet;
 
                 return true;
 
@@ -98,6 +102,170 @@ namespace Honeywell.RALTERIX.AccuracyCalculator.Model
 
             }
 
+        }
+
+        /// <summary>
+        ///<Read the pressure units listed in the open sheet>
+        /// </summary>
+        public static ArrayList GetPressureUnits()
+        {
+            ArrayList pressureUnits = new ArrayList();
+            foreach (object unit in (object[,])oSheet.get_Range(_cellInfoList.PressureUnitsMin, _cellInfoList.PressureUnitsMax).Value2)
+            {
+                pressureUnits.Add(unit);
+            }
+            return pressureUnits;
+        }
+
+        public static void SetSelectedModel(string selectedModel)
+        {
+            WriteCell(_cellInfoList.SelectedModel, selectedModel);
+        }
+
+        public static void SetUpperRangeValue(double upperRangeValue)
+        {
+            WriteCell(_cellInfoList.UpperRangeValue, upperRangeValue);
+        }
+
+        public static void SetUpperRangeValueUnits(string upperRangeValueUnits)
+        {
+            WriteCell(_cellInfoList.UpperRangeValueUnits, upperRangeValueUnits);
+        }
+
+        public static void SetLowerRangeValue(double lowerRangeValue)
+        {
+            WriteCell(_cellInfoList.LowerRangeValue, lowerRangeValue);
+        }
+
+        /// <summary>
+        /// Only the differential template (type "1") has static pressure cells; other types write
+        /// nothing.
+        /// </summary>
+        public static void SetStaticPressure(string typeIndex, double staticPressure)
+        {
+            if (typeIndex.Equals("1"))
+            {
+                WriteCell(_cellInfoList.StaticPressure, staticPressure);
+            }
+        }
+
+        public static void SetStaticPressureUnits(string typeIndex, string staticPressureUnits)
+        {
+            if (typeIndex.Equals("1"))
+            {
+                WriteCell(_cellInfoList.StaticPressureUnits, staticPressureUnits);
+            }
+        }
+
+        public static void SetAmbientTemperature(double ambientTemperature)
+        {
+            WriteCell(_cellInfoList.AmbientTemperature, ambientTemperature);
+        }
+
+        public static void SetAmbientTemperatureUnits(string ambientTemperatureUnits)
+        {
+            WriteCell(_cellInfoList.AmbientTemperatureUnits, ambientTemperatureUnits);
+        }
+
+        public static void SetProcessTemperature(double processTemperature)
+        {
+            WriteCell(_cellInfoList.ProcessTemperature, processTemperature);
+        }
+
+        /// <summary>
+        ///<Read every input and result of the open sheet, keyed as the view model reads them>
+        /// </summary>
+        public static Dictionary<string, object> GetUpdatedValues()
+        {
+            Dictionary<string, object> result = new Dictionary<string, object>();
+            result.Add("selectedModel", ReadCell(_cellInfoList.SelectedModel));
+            result.Add("autoSelectedModel", ReadCell(_cellInfoList.AutoSelectedModel));
+            result.Add("upperRangeValue", ReadCell(_cellInfoList.UpperRangeValue));
+            result.Add("lowerRangeValue", ReadCell(_cellInfoList.LowerRangeValue));
+            result.Add("measurementSpan", ReadCell(_cellInfoList.MeasurementSpan));
+            result.Add("staticPressure", ReadCell(_cellInfoList.StaticPressure));
+            result.Add("ambientTemperature", ReadCell(_cellInfoList.AmbientTemperature));
+            result.Add("processTemperature", ReadCell(_cellInfoList.ProcessTemperature));
+            result.Add("upperRangeValueUnits", ReadCell(_cellInfoList.UpperRangeValueUnits));
+            result.Add("lowerRangeValueUnits", ReadCell(_cellInfoList.LowerRangeValueUnits));
+            result.Add("measurementSpanUnits", ReadCell(_cellInfoList.MeasurementSpanUnits));
+            result.Add("staticPressureUnits", ReadCell(_cellInfoList.StaticPressureUnits));
+            result.Add("ambientTemperatureUnits", ReadCell(_cellInfoList.AmbientTemperatureUnits));
+            result.Add("processTemperatureUnits", ReadCell(_cellInfoList.ProcessTemperatureUnits));
+            result.Add("allowableMaxWorkingPressure", ReadCell(_cellInfoList.AllowableMaxWorkingPressure));
+            result.Add("allowableMaxWorkingPressureUnits", ReadCell(_cellInfoList.AllowableMaxWorkingPressureUnits));
+            result.Add("referenceAccuracy", ReadCell(_cellInfoList.ReferenceAccuracy));
+            result.Add("referenceAccuracyPlusMinus", ReadCell(_cellInfoList.ReferenceAccuracyPlusMinus));
+            result.Add("referenceAccuracyUnits", ReadCell(_cellInfoList.ReferenceAccuracyUnits));
+            result.Add("accuracy", ReadCell(_cellInfoList.Accuracy));
+            result.Add("accuracyPlusMinus", ReadCell(_cellInfoList.AccuracyPlusMinus));
+            result.Add("accuracyUnits", ReadCell(_cellInfoList.AccuracyUnits));
+            result.Add("tempEffect", ReadCell(_cellInfoList.TempEffect));
+            result.Add("tempEffectPlusMinus", ReadCell(_cellInfoList.TempEffectPlusMinus));
+            result.Add("tempEffectUnits", ReadCell(_cellInfoList.TempEffectUnits));
+            result.Add("staticPressEffect", ReadCell(_cellInfoList.StaticPressEffect));
+            result.Add("staticPressEffectPlusMinus", ReadCell(_cellInfoList.StaticPressEffectPlusMinus));
+            result.Add("staticPressEffectUnits", ReadCell(_cellInfoList.StaticPressEffectUnits));
+            result.Add("totalProbableError", ReadCell(_cellInfoList.TotalProbableError));
+            result.Add("totalProbableErrorPlusMinus", ReadCell(_cellInfoList.TotalProbableErrorPlusMinus));
+            result.Add("totalProbableErrorUnits", ReadCell(_cellInfoList.TotalProbableErrorUnits));
+            result.Add("upperRangeValueSpecRange", ReadCell(_cellInfoList.UpperRangeValueSpecRange));
+            result.Add("processTemperatureSpecRange", ReadCell(_cellInfoList.ProcessTemperatureSpecRange));
+            result.Add("ambientTemperatureSpecRange", ReadCell(_cellInfoList.AmbientTemperatureSpecRange));
+            result.Add("staticPressureSpecRange", ReadCell(_cellInfoList.StaticPressureSpecRange));
+            result.Add("temperatureEffectSpecRange", ReadCell(_cellInfoList.TemperatureEffectSpecRange));
+            result.Add("accuracySpecRange", ReadCell(_cellInfoList.AccuracySpecRange));
+            return result;
+        }
+
+        /// <summary>
+        /// One point for each row of the x and y ranges. A point whose y value is an error code,
+        /// such as #DIV/0! for a zero span, is left out.
+        /// </summary>
+        public static ObservableCollection<DataPoints> GetChartData()
+        {
+            ObservableCollection<DataPoints> chartData = new ObservableCollection<DataPoints>();
+            object[,] xValues = (object[,])oSheet.get_Range(_cellInfoList.ChartDataMinXaxis, _cellInfoList.ChartDataMaxXaxis).Value2;
+            object[,] yValues = (object[,])oSheet.get_Range(_cellInfoList.ChartDataMinYaxis, _cellInfoList.ChartDataMaxYaxis).Value2;
+            for (int point = 1; point <= xValues.GetLength(0); point++)
+            {
+                if (yValues[point, 1] is double)
+                {
+                    DataPoints dataPoint = new DataPoints();
+                    dataPoint.xAxis = Convert.ToDouble(xValues[point, 1]);
+                    dataPoint.yAxis = (double)yValues[point, 1];
+                    chartData.Add(dataPoint);
+                }
+            }
+            return chartData;
+        }
+
+        public static string GetChartTitle()
+        {
+            return Convert.ToString(ReadCell(_cellInfoList.ChartTitle));
+        }
+
+        public static string GetChartXAxesLabel()
+        {
+            return Convert.ToString(ReadCell(_cellInfoList.ChartXaxisLabel));
+        }
+
+        private static void WriteCell(string cell, object value)
+        {
+            oSheet.get_Range(cell, Type.Missing).Value2 = value;
+        }
+
+        /// <summary>
+        /// A cell the chosen type's metadata leaves empty, such as static pressure outside the
+        /// differential template, reads as null.
+        /// </summary>
+        private static object ReadCell(string cell)
+        {
+            if (cell.Length == 0)
+            {
+                return null;
+            }
+            return oSheet.get_Range(cell, Type.Missing).Value2;
         }
 
         public static int SecureRandom()
