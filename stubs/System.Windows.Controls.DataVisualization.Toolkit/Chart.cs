@@ -9,7 +9,16 @@ namespace System.Windows.Controls.DataVisualization.Charting
 {
     public class Chart : Control
     {
+        public static readonly DependencyProperty TitleProperty =
+            DependencyProperty.Register("Title", typeof(object), typeof(Chart));
+
         private readonly Collection<DataPointSeries> series = new Collection<DataPointSeries>();
+
+        public object Title
+        {
+            get { return GetValue(TitleProperty); }
+            set { SetValue(TitleProperty, value); }
+        }
 
         public Collection<DataPointSeries> Series
         {
