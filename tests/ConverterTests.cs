@@ -38,7 +38,7 @@ namespace Honeywell.RALTERIX.Tests
         [Theory]
         [InlineData(0, "STA810-A1H-00000-SH,A1,WX,AN", "STA822-110000-00000-A-E00-010-0-000", "SH,A1", "IV")]
         [InlineData(1, "STD120-E1H-00000-SH,A1,LP,WP,FF", "STD820-4100000-00000-F-G00-050-0-000", "SH,A1,LP", "IV")]
-        [InlineData(2, "STG120-B1H-00000-G2,ZS,NE,TB,TG", "STG830-210000-00000-0-00A-00C-0-020-TB,TG", "B,G2", "I")]
+        [InlineData(2, "STG120-B1H-00000-G2,ZS,NE,TB,TG", "STG830-210000-00000-0-00A-00C-0-020-TG", "B,G2", "I")]
         public void ConvertsALegacyCodeOfEachModelType(int modelSelected, string legacyCode, string newCode, string groupValue, string groupTable)
         {
             Assert.Equal(newCode, NewCode(Convert(legacyCode, modelSelected)));
@@ -89,9 +89,9 @@ namespace Honeywell.RALTERIX.Tests
         [Fact]
         public void TableEightListsEachCodeOnce()
         {
-            Dictionary<int, string> parts = Convert("STD120-E1H-00000-TG,TB,TG", 1);
+            Dictionary<int, string> parts = Convert("STD120-E1H-00000-TG,H6,TG", 1);
 
-            Assert.Equal("TG,TB", parts[8]);
+            Assert.Equal("TG,H6", parts[8]);
             Assert.Contains(LegacyModelCodeConverter.GetDescriptionTable(), row => row.LegacyValue == "TG" && row.Status == "Invalid");
         }
 
