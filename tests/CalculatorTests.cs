@@ -124,6 +124,8 @@ namespace Honeywell.RALTERIX.Tests
 
             Assert.True(ACExcelSheetContext.DeleteDataSource());
             Assert.False(File.Exists(workbook));
+            Assert.False(ACExcelSheetContext.DeleteDataSource());
+            Assert.False(File.Exists(workbook));
         }
 
         [Fact]

@@ -42,6 +42,10 @@ namespace Microsoft.Office.Interop.Excel
 
         public void Save()
         {
+            if (workbook == null)
+            {
+                throw new System.InvalidOperationException("The workbook is closed.");
+            }
             using (FileStream stream = File.Create(fileName))
             {
                 workbook.Write(stream);
