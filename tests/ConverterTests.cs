@@ -144,6 +144,7 @@ namespace Honeywell.RALTERIX.Tests
             ns.AddNamespace("r", definition.DocumentElement.NamespaceURI);
             IEnumerable<string> fields = definition.SelectNodes("//r:DataSet[@Name='SDataSet']/r:Fields/r:Field/@Name", ns).Cast<XmlNode>().Select(node => node.Value);
             Assert.Equal(typeof(DescriptionInfo).GetProperties().Select(property => property.Name).OrderBy(name => name), fields.OrderBy(name => name));
+            Assert.Equal(2, definition.SelectNodes("//r:ReportParameter[r:AllowBlank='true']", ns).Count);
         }
     }
 }
