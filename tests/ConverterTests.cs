@@ -108,6 +108,13 @@ namespace Honeywell.RALTERIX.Tests
         }
 
         [Fact]
+        public void AFailingStepReachesTheCaller()
+        {
+            // G1 reads table 1's first character, and there is none.
+            Assert.Throws<IndexOutOfRangeException>(() => Convert("STD120--00000-G1", 1));
+        }
+
+        [Fact]
         public void WriteProtectDisabledWinsOverEnabled()
         {
             Dictionary<int, string> parts = Convert("STD120-E1H-00000-WP,WX,FF", 1);

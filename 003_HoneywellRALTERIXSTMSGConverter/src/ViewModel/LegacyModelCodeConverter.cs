@@ -102,9 +102,10 @@ namespace Honeywell.RALTERIX.STMSGConverter.ViewModel
             }
             catch (Exception)
             {
+                throw;
             }
-            // Exceptions in every step are swallowed, so this may return a partly built
-            // collection.
+            // A step that fails hands its exception on to the caller, so no partly built
+            // collection is returned.
             return newModelCodeCollection;
         }
 
@@ -321,6 +322,7 @@ namespace Honeywell.RALTERIX.STMSGConverter.ViewModel
             }
             catch(Exception)
             {
+                throw;
             }
         }
 
@@ -360,6 +362,7 @@ namespace Honeywell.RALTERIX.STMSGConverter.ViewModel
             }
             catch (Exception)
             {
+                throw;
             }
             
         }
@@ -497,6 +500,7 @@ namespace Honeywell.RALTERIX.STMSGConverter.ViewModel
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
@@ -605,6 +609,7 @@ namespace Honeywell.RALTERIX.STMSGConverter.ViewModel
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
@@ -615,8 +620,8 @@ namespace Honeywell.RALTERIX.STMSGConverter.ViewModel
         {
             // The tests below use Contains on the whole comma-separated code, so they match
             // substrings rather than whole items. This method has no try block: any exception,
-            // such as an empty table 1 code when G1 or G2 is present, reaches the catch in
-            // ReplaceActualValues and skips the remaining rules. D has no entry, but G1 accepts
+            // such as an empty table 1 code when G1 or G2 is present, skips the remaining rules
+            // and is handed on by ReplaceActualValues to its caller. D has no entry, but G1 accepts
             // only A or E and G2 only B, C, F or G, so the lookups below always find a key.
             Dictionary<string, string> materialTypeDict = new Dictionary<string, string>();
             materialTypeDict.Add("A", "1");
