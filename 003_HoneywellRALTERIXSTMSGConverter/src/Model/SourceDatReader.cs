@@ -30,10 +30,9 @@ namespace Honeywell.RALTERIX.STMSGConverter.Model
             }
             catch(Exception)
             {
-                //Catch the file not found exception.
+                //Hand the file not found exception on to the caller.
+                throw;
             }
-            // A read failure is swallowed, so callers get the DataSet as it stood and must handle
-            // missing tables.
             return objDataSet;
         }
     }   
