@@ -460,15 +460,14 @@ namespace Honeywell.RALTERIX.STMSGConverter.ViewModel
                                     int replaceIndex = characterPositionSplitted;
                                     // A slot already filled by an earlier item is not overwritten;
                                     // the later item is logged Invalid, so item order decides
-                                    // which option wins. An index past the end of the string makes
-                                    // ElementAt throw, and the outer catch then ends processing of
-                                    // all remaining items.
-                                    if (newModelCodeCollection[characterPositionNum].ElementAt(replaceIndex) == '#')//if the arry to be replaced is having # default character then update the new character
+                                    // which option wins. An index past the end of the string has
+                                    // no slot, so that item is logged Invalid too.
+                                    if (newModelCodeCollection[characterPositionNum].ElementAtOrDefault(replaceIndex) == '#')//if the arry to be replaced is having # default character then update the new character
                                     {
                                         // A NewCode longer than one character lengthens the string
                                         // and shifts the later slots.
                                         newModelCodeCollection[characterPositionNum] = newModelCodeCollection[characterPositionNum].Remove(replaceIndex, 1).Insert(replaceIndex, newCodeString);
-                                        descriptionMessage.AppendLine("Legacy Code " + item.Trim() + " at Table 3 is positioned at Table " + (characterPositionNum + 1) + " with new code " + eachItem.description.ToString() + " at position " + (replaceIndex + 1));
+                                        descriptionMessage.AppendLine("Legacy Code " + item.Trim() + " at Table 3 is positioned at Table " + characterPositionNum + " with new code " + eachItem.description.ToString() + " at position " + (replaceIndex + 1));
 
                                         assignnewModelCode = 1;
 
