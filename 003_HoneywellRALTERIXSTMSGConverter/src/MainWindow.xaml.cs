@@ -196,9 +196,7 @@ namespace Honeywell.RALTERIX.STMSGConverter
                                 tableOneValidator = 1;
                                 break;
                             case 2:
-                                // The equality test uses the untrimmed section, so "00000" padded
-                                // with spaces passes the trimmed length check but still fails.
-                                if ((objSplitter.legacyCodeSections[iSection].Trim().Length != 5) || (objSplitter.legacyCodeSections[iSection] != ConverterConstants.defaultTableTwoValue))
+                                if ((objSplitter.legacyCodeSections[iSection].Trim().Length != 5) || (objSplitter.legacyCodeSections[iSection].Trim() != ConverterConstants.defaultTableTwoValue))
                                 {
                                     strMessageBuilder.AppendLine("Not a Valid Input at Table 2, it should be 00000");
                                     continue;

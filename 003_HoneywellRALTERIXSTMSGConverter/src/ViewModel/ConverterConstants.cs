@@ -10,7 +10,7 @@ namespace Honeywell.RALTERIX.STMSGConverter.ViewModel
         //This values should be updated when the Legacy Model codes Go Wrong
         public static int stdSeriesLegacyTableCount =4;
         /// <summary>
-        /// Table 2 must equal this exactly. The comparison in btnConvert_Click does not trim.
+        /// Table 2, trimmed, must equal this.
         /// </summary>
         public static String defaultTableTwoValue = "00000";
         public static char modelCodeDelimiter = '-';

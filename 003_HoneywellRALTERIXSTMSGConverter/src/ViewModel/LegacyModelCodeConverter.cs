@@ -75,7 +75,7 @@ namespace Honeywell.RALTERIX.STMSGConverter.ViewModel
                 if (ReplaceTableZeroData(legacyCodeCollection[0].ToUpper()))
                 {
                     //function to replace the table 1 values
-                    ReplaceTableOneData(legacyCodeCollection[1].ToUpper(), modelSelected);
+                    ReplaceTableOneData(legacyCodeCollection[1].ToUpper().Trim(), modelSelected);
 
                     //function to replace the table 2 values
                     ReplaceTableTwoData(legacyCodeCollection[2].ToUpper());
@@ -97,7 +97,7 @@ namespace Honeywell.RALTERIX.STMSGConverter.ViewModel
                     ReplaceDefaultValues();
 
                     //function for updating the inserted values
-                    MapSTDGroups(legacyCodeCollection[3].ToUpper(), legacyCodeCollection[1].ToUpper());
+                    MapSTDGroups(legacyCodeCollection[3].ToUpper(), legacyCodeCollection[1].ToUpper().Trim());
                 }
             }
             catch (Exception)
