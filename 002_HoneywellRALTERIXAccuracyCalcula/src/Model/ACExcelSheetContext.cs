@@ -75,6 +75,8 @@ namespace Honeywell.RALTERIX.AccuracyCalculator.Model
             }
             catch
             {
+                // A workbook that can't be opened leaves no hidden Excel or copy behind.
+                DeleteDataSource();
                 return false;
             }
 
@@ -286,16 +288,23 @@ namespace Honeywell.RALTERIX.AccuracyCalculator.Model
             {
                 // Order matters: save and close the workbook, then quit Excel, then release the
                 // COM references. The file is deleted last because Excel holds it open until then.
-                // Any exception returns false and skips the remaining steps.
-                oWB.Save();
-                oWB.Close();
-                oXL.Quit();
-                releaseObject(oSheet);
-                releaseObject(oWB);
-                releaseObject(oXL);
-                if (File.Exists(TempFilePathWithName))
+                // A workbook that can't be saved or closed still has Excel quit and the file
+                // deleted; any exception returns false.
+                try
                 {
-                    File.Delete(TempFilePathWithName);
+                    oWB.Save();
+                    oWB.Close();
+                }
+                finally
+                {
+                    oXL.Quit();
+                    releaseObject(oSheet);
+                    releaseObject(oWB);
+                    releaseObject(oXL);
+                    if (File.Exists(TempFilePathWithName))
+                    {
+                        File.Delete(TempFilePathWithName);
+                    }
                 }
                 return true;
 
