@@ -471,7 +471,8 @@ namespace Honeywell.RALTERIX.AccuracyCalculator
             try
             {
                 // Hidden before rendering so the buttons and side panels are absent from the
-                // printed image; they are shown again whether or not the dialog is confirmed.
+                // printed image; they are shown again whether or not the dialog is confirmed or
+                // printing fails.
                 this.btn_Print.Visibility = Visibility.Hidden;
                 Btn_SAVE.Visibility = Visibility.Hidden;
                 Grp_Directions.Visibility = Visibility.Hidden;
@@ -501,14 +502,17 @@ namespace Honeywell.RALTERIX.AccuracyCalculator
                     // Print.
                     d.PrintVisual(myImage, "Image Print");
                 }
-                this.btn_Print.Visibility = Visibility.Visible;
-                Btn_SAVE.Visibility = Visibility.Visible;
-                Grp_Directions.Visibility = Visibility.Visible;
-                Grp_Message.Visibility = Visibility.Visible;
             }
             catch (Exception ex)
             {
                 MessageBox.Show("Printer Not supported");
+            }
+            finally
+            {
+                this.btn_Print.Visibility = Visibility.Visible;
+                Btn_SAVE.Visibility = Visibility.Visible;
+                Grp_Directions.Visibility = Visibility.Visible;
+                Grp_Message.Visibility = Visibility.Visible;
             }
         }
 
@@ -554,15 +558,18 @@ namespace Honeywell.RALTERIX.AccuracyCalculator
                   
                     MainWindow.util.SaveCanvas(this, canvas1, 77, dlg.FileName);
                 }
-                this.btn_Print.Visibility = Visibility.Visible;
-                Btn_SAVE.Visibility = Visibility.Visible;
-                Grp_Directions.Visibility = Visibility.Visible;
-                Grp_Message.Visibility = Visibility.Visible;
 
             }
             catch (Exception ex)
             {
                 MessageBox.Show("Report cannot be saved");
+            }
+            finally
+            {
+                this.btn_Print.Visibility = Visibility.Visible;
+                Btn_SAVE.Visibility = Visibility.Visible;
+                Grp_Directions.Visibility = Visibility.Visible;
+                Grp_Message.Visibility = Visibility.Visible;
             }
         }
 
