@@ -52,6 +52,7 @@ namespace Honeywell.RALTERIX.AccuracyCalculator
                 objErrorLogging.LogMessagetoTextFile("Initial Application Load");
                 objErrorLogging.LogMessagetoTextFile("App.xaml.cs-----App()");
                 objErrorLogging.LogMessagetoTextFile(ex.Message);
+                Current.Shutdown();
             }
         }
 
