@@ -678,7 +678,7 @@ namespace Honeywell.RALTERIX.AccuracyCalculator.ViewModel
             this.OnPropertyChanged("TemperatureEffectSpecRange");
             this.OnPropertyChanged("StaticPressureSpecRange");
 
-            this.OnPropertyChanged("TPEFormaulaes");
+            this.OnPropertyChanged("TPEFormulaes");
 
         }
 
