@@ -30,7 +30,7 @@ namespace Honeywell.RALTERIX.AccuracyCalculator.Model
         public static Excel._Worksheet oSheet;
         private static string TempFilePathWithName;
         public static Excel.Application oXL;
-        public static Honeywell.RALTERIX.ACCommon.IO.ACMetaDataCellItem _cellInfoList = null;
+        public static Honeywell.RALTERIX.ACCommon.IO.ACMetaDataCellItem _cellInfo = null;
         #endregion
         #region MemberFunctions
         /// <summary>
@@ -88,9 +88,9 @@ namespace Honeywell.RALTERIX.AccuracyCalculator.Model
         {
             try
             {
-                // If this throws, _cellInfoList keeps its previous value, which is null on the
+                // If this throws, _cellInfo keeps its previous value, which is null on the
                 // first call.
-                _cellInfoList = AccuracyCalculatorMetaDataMaster.GetInstance().GetCellInformation(selectionIndex);
+                _cellInfo = AccuracyCalculatorMetaDataMaster.GetInstance().GetCellInformation(selectionIndex);
             }
             catch (Exception ex)
             {
@@ -112,7 +112,7 @@ namespace Honeywell.RALTERIX.AccuracyCalculator.Model
         public static ArrayList GetPressureUnits()
         {
             ArrayList pressureUnits = new ArrayList();
-            foreach (object unit in (object[,])oSheet.get_Range(_cellInfoList.PressureUnitsMin, _cellInfoList.PressureUnitsMax).Value2)
+            foreach (object unit in (object[,])oSheet.get_Range(_cellInfo.PressureUnitsMin, _cellInfo.PressureUnitsMax).Value2)
             {
                 pressureUnits.Add(unit);
             }
@@ -121,22 +121,22 @@ namespace Honeywell.RALTERIX.AccuracyCalculator.Model
 
         public static void SetSelectedModel(string selectedModel)
         {
-            WriteCell(_cellInfoList.SelectedModel, selectedModel);
+            WriteCell(_cellInfo.SelectedModel, selectedModel);
         }
 
         public static void SetUpperRangeValue(double upperRangeValue)
         {
-            WriteCell(_cellInfoList.UpperRangeValue, upperRangeValue);
+            WriteCell(_cellInfo.UpperRangeValue, upperRangeValue);
         }
 
         public static void SetUpperRangeValueUnits(string upperRangeValueUnits)
         {
-            WriteCell(_cellInfoList.UpperRangeValueUnits, upperRangeValueUnits);
+            WriteCell(_cellInfo.UpperRangeValueUnits, upperRangeValueUnits);
         }
 
         public static void SetLowerRangeValue(double lowerRangeValue)
         {
-            WriteCell(_cellInfoList.LowerRangeValue, lowerRangeValue);
+            WriteCell(_cellInfo.LowerRangeValue, lowerRangeValue);
         }
 
         /// <summary>
@@ -147,7 +147,7 @@ namespace Honeywell.RALTERIX.AccuracyCalculator.Model
         {
             if (typeIndex.Equals("1"))
             {
-                WriteCell(_cellInfoList.StaticPressure, staticPressure);
+                WriteCell(_cellInfo.StaticPressure, staticPressure);
             }
         }
 
@@ -155,23 +155,23 @@ namespace Honeywell.RALTERIX.AccuracyCalculator.Model
         {
             if (typeIndex.Equals("1"))
             {
-                WriteCell(_cellInfoList.StaticPressureUnits, staticPressureUnits);
+                WriteCell(_cellInfo.StaticPressureUnits, staticPressureUnits);
             }
         }
 
         public static void SetAmbientTemperature(double ambientTemperature)
         {
-            WriteCell(_cellInfoList.AmbientTemperature, ambientTemperature);
+            WriteCell(_cellInfo.AmbientTemperature, ambientTemperature);
         }
 
         public static void SetAmbientTemperatureUnits(string ambientTemperatureUnits)
         {
-            WriteCell(_cellInfoList.AmbientTemperatureUnits, ambientTemperatureUnits);
+            WriteCell(_cellInfo.AmbientTemperatureUnits, ambientTemperatureUnits);
         }
 
         public static void SetProcessTemperature(double processTemperature)
         {
-            WriteCell(_cellInfoList.ProcessTemperature, processTemperature);
+            WriteCell(_cellInfo.ProcessTemperature, processTemperature);
         }
 
         /// <summary>
@@ -180,43 +180,43 @@ namespace Honeywell.RALTERIX.AccuracyCalculator.Model
         public static Dictionary<string, object> GetUpdatedValues()
         {
             Dictionary<string, object> result = new Dictionary<string, object>();
-            result.Add("selectedModel", ReadCell(_cellInfoList.SelectedModel));
-            result.Add("autoSelectedModel", ReadCell(_cellInfoList.AutoSelectedModel));
-            result.Add("upperRangeValue", ReadCell(_cellInfoList.UpperRangeValue));
-            result.Add("lowerRangeValue", ReadCell(_cellInfoList.LowerRangeValue));
-            result.Add("measurementSpan", ReadCell(_cellInfoList.MeasurementSpan));
-            result.Add("staticPressure", ReadCell(_cellInfoList.StaticPressure));
-            result.Add("ambientTemperature", ReadCell(_cellInfoList.AmbientTemperature));
-            result.Add("processTemperature", ReadCell(_cellInfoList.ProcessTemperature));
-            result.Add("upperRangeValueUnits", ReadCell(_cellInfoList.UpperRangeValueUnits));
-            result.Add("lowerRangeValueUnits", ReadCell(_cellInfoList.LowerRangeValueUnits));
-            result.Add("measurementSpanUnits", ReadCell(_cellInfoList.MeasurementSpanUnits));
-            result.Add("staticPressureUnits", ReadCell(_cellInfoList.StaticPressureUnits));
-            result.Add("ambientTemperatureUnits", ReadCell(_cellInfoList.AmbientTemperatureUnits));
-            result.Add("processTemperatureUnits", ReadCell(_cellInfoList.ProcessTemperatureUnits));
-            result.Add("allowableMaxWorkingPressure", ReadCell(_cellInfoList.AllowableMaxWorkingPressure));
-            result.Add("allowableMaxWorkingPressureUnits", ReadCell(_cellInfoList.AllowableMaxWorkingPressureUnits));
-            result.Add("referenceAccuracy", ReadCell(_cellInfoList.ReferenceAccuracy));
-            result.Add("referenceAccuracyPlusMinus", ReadCell(_cellInfoList.ReferenceAccuracyPlusMinus));
-            result.Add("referenceAccuracyUnits", ReadCell(_cellInfoList.ReferenceAccuracyUnits));
-            result.Add("accuracy", ReadCell(_cellInfoList.Accuracy));
-            result.Add("accuracyPlusMinus", ReadCell(_cellInfoList.AccuracyPlusMinus));
-            result.Add("accuracyUnits", ReadCell(_cellInfoList.AccuracyUnits));
-            result.Add("tempEffect", ReadCell(_cellInfoList.TempEffect));
-            result.Add("tempEffectPlusMinus", ReadCell(_cellInfoList.TempEffectPlusMinus));
-            result.Add("tempEffectUnits", ReadCell(_cellInfoList.TempEffectUnits));
-            result.Add("staticPressEffect", ReadCell(_cellInfoList.StaticPressEffect));
-            result.Add("staticPressEffectPlusMinus", ReadCell(_cellInfoList.StaticPressEffectPlusMinus));
-            result.Add("staticPressEffectUnits", ReadCell(_cellInfoList.StaticPressEffectUnits));
-            result.Add("totalProbableError", ReadCell(_cellInfoList.TotalProbableError));
-            result.Add("totalProbableErrorPlusMinus", ReadCell(_cellInfoList.TotalProbableErrorPlusMinus));
-            result.Add("totalProbableErrorUnits", ReadCell(_cellInfoList.TotalProbableErrorUnits));
-            result.Add("upperRangeValueSpecRange", ReadCell(_cellInfoList.UpperRangeValueSpecRange));
-            result.Add("processTemperatureSpecRange", ReadCell(_cellInfoList.ProcessTemperatureSpecRange));
-            result.Add("ambientTemperatureSpecRange", ReadCell(_cellInfoList.AmbientTemperatureSpecRange));
-            result.Add("staticPressureSpecRange", ReadCell(_cellInfoList.StaticPressureSpecRange));
-            result.Add("temperatureEffectSpecRange", ReadCell(_cellInfoList.TemperatureEffectSpecRange));
-            result.Add("accuracySpecRange", ReadCell(_cellInfoList.AccuracySpecRange));
+            result.Add("selectedModel", ReadCell(_cellInfo.SelectedModel));
+            result.Add("autoSelectedModel", ReadCell(_cellInfo.AutoSelectedModel));
+            result.Add("upperRangeValue", ReadCell(_cellInfo.UpperRangeValue));
+            result.Add("lowerRangeValue", ReadCell(_cellInfo.LowerRangeValue));
+            result.Add("measurementSpan", ReadCell(_cellInfo.MeasurementSpan));
+            result.Add("staticPressure", ReadCell(_cellInfo.StaticPressure));
+            result.Add("ambientTemperature", ReadCell(_cellInfo.AmbientTemperature));
+            result.Add("processTemperature", ReadCell(_cellInfo.ProcessTemperature));
+            result.Add("upperRangeValueUnits", ReadCell(_cellInfo.UpperRangeValueUnits));
+            result.Add("lowerRangeValueUnits", ReadCell(_cellInfo.LowerRangeValueUnits));
+            result.Add("measurementSpanUnits", ReadCell(_cellInfo.MeasurementSpanUnits));
+            result.Add("staticPressureUnits", ReadCell(_cellInfo.StaticPressureUnits));
+            result.Add("ambientTemperatureUnits", ReadCell(_cellInfo.AmbientTemperatureUnits));
+            result.Add("processTemperatureUnits", ReadCell(_cellInfo.ProcessTemperatureUnits));
+            result.Add("allowableMaxWorkingPressure", ReadCell(_cellInfo.AllowableMaxWorkingPressure));
+            result.Add("allowableMaxWorkingPressureUnits", ReadCell(_cellInfo.AllowableMaxWorkingPressureUnits));
+            result.Add("referenceAccuracy", ReadCell(_cellInfo.ReferenceAccuracy));
+            result.Add("referenceAccuracyPlusMinus", ReadCell(_cellInfo.ReferenceAccuracyPlusMinus));
+            result.Add("referenceAccuracyUnits", ReadCell(_cellInfo.ReferenceAccuracyUnits));
+            result.Add("accuracy", ReadCell(_cellInfo.Accuracy));
+            result.Add("accuracyPlusMinus", ReadCell(_cellInfo.AccuracyPlusMinus));
+            result.Add("accuracyUnits", ReadCell(_cellInfo.AccuracyUnits));
+            result.Add("tempEffect", ReadCell(_cellInfo.TempEffect));
+            result.Add("tempEffectPlusMinus", ReadCell(_cellInfo.TempEffectPlusMinus));
+            result.Add("tempEffectUnits", ReadCell(_cellInfo.TempEffectUnits));
+            result.Add("staticPressEffect", ReadCell(_cellInfo.StaticPressEffect));
+            result.Add("staticPressEffectPlusMinus", ReadCell(_cellInfo.StaticPressEffectPlusMinus));
+            result.Add("staticPressEffectUnits", ReadCell(_cellInfo.StaticPressEffectUnits));
+            result.Add("totalProbableError", ReadCell(_cellInfo.TotalProbableError));
+            result.Add("totalProbableErrorPlusMinus", ReadCell(_cellInfo.TotalProbableErrorPlusMinus));
+            result.Add("totalProbableErrorUnits", ReadCell(_cellInfo.TotalProbableErrorUnits));
+            result.Add("upperRangeValueSpecRange", ReadCell(_cellInfo.UpperRangeValueSpecRange));
+            result.Add("processTemperatureSpecRange", ReadCell(_cellInfo.ProcessTemperatureSpecRange));
+            result.Add("ambientTemperatureSpecRange", ReadCell(_cellInfo.AmbientTemperatureSpecRange));
+            result.Add("staticPressureSpecRange", ReadCell(_cellInfo.StaticPressureSpecRange));
+            result.Add("temperatureEffectSpecRange", ReadCell(_cellInfo.TemperatureEffectSpecRange));
+            result.Add("accuracySpecRange", ReadCell(_cellInfo.AccuracySpecRange));
             return result;
         }
 
@@ -227,8 +227,8 @@ namespace Honeywell.RALTERIX.AccuracyCalculator.Model
         public static ObservableCollection<DataPoints> GetChartData()
         {
             ObservableCollection<DataPoints> chartData = new ObservableCollection<DataPoints>();
-            object[,] xValues = (object[,])oSheet.get_Range(_cellInfoList.ChartDataMinXaxis, _cellInfoList.ChartDataMaxXaxis).Value2;
-            object[,] yValues = (object[,])oSheet.get_Range(_cellInfoList.ChartDataMinYaxis, _cellInfoList.ChartDataMaxYaxis).Value2;
+            object[,] xValues = (object[,])oSheet.get_Range(_cellInfo.ChartDataMinXaxis, _cellInfo.ChartDataMaxXaxis).Value2;
+            object[,] yValues = (object[,])oSheet.get_Range(_cellInfo.ChartDataMinYaxis, _cellInfo.ChartDataMaxYaxis).Value2;
             for (int point = 1; point <= xValues.GetLength(0); point++)
             {
                 if (yValues[point, 1] is double)
@@ -244,12 +244,12 @@ namespace Honeywell.RALTERIX.AccuracyCalculator.Model
 
         public static string GetChartTitle()
         {
-            return Convert.ToString(ReadCell(_cellInfoList.ChartTitle));
+            return Convert.ToString(ReadCell(_cellInfo.ChartTitle));
         }
 
         public static string GetChartXAxesLabel()
         {
-            return Convert.ToString(ReadCell(_cellInfoList.ChartXaxisLabel));
+            return Convert.ToString(ReadCell(_cellInfo.ChartXaxisLabel));
         }
 
         private static void WriteCell(string cell, object value)
