@@ -18,7 +18,6 @@ using Honeywell.RALTERIX.AccuracyCalculator.Model;
 using Honeywell.RALTERIX.AccuracyCalculator.ViewModel;
 
 using Microsoft.Win32;
-using System.Reflection; 
 using Honeywell.RALTERIX.ACCommon.IO;
 using Honeywell.RALTERIX.ACCommon.Common;
 
@@ -367,8 +366,8 @@ namespace Honeywell.RALTERIX.AccuracyCalculator
                 {
                     return string.Empty;
                 }
-                XmlNode nodeAppStartDate = appFile.SelectSingleNode("descendant::InformationUrl");
-                return nodeAppStartDate.InnerText.ToLower();
+                XmlNode nodeInformationUrl = appFile.SelectSingleNode("descendant::InformationUrl");
+                return nodeInformationUrl.InnerText.ToLower();
             }
             catch (Exception ioe)
             {
@@ -403,8 +402,8 @@ namespace Honeywell.RALTERIX.AccuracyCalculator
                 {
                     return string.Empty;
                 }
-                XmlNode nodeAppStartDate = appFile.SelectSingleNode("descendant::UpdatesUrl");
-                return nodeAppStartDate.InnerText.ToLower();
+                XmlNode nodeUpdatesUrl = appFile.SelectSingleNode("descendant::UpdatesUrl");
+                return nodeUpdatesUrl.InnerText.ToLower();
             }
             catch (Exception ioe)
             {
@@ -482,15 +481,14 @@ namespace Honeywell.RALTERIX.AccuracyCalculator
                 // Set up print dialog.
                 PrintDialog d = new PrintDialog();
                 // A cancelled dialog prints nothing.
-                if ((bool)d.ShowDialog().GetValueOrDefault())
+                if (d.ShowDialog().GetValueOrDefault())
                 {
                     // Render window content to bitmap.
                     RenderTargetBitmap bmp = new RenderTargetBitmap((int)this.Width, (int)this.Height, 79, 85, PixelFormats.Pbgra32);
                     bmp.Render(canvas1);
 
                     // Create image element to hold bitmap and set print size.
-                    BitmapSource bs = bmp;
-                    myImage.Source = bs;
+                    myImage.Source = bmp;
 
                     myImage.Stretch = Stretch.UniformToFill;
                     // myImage is collapsed inside the canvas, so layout gives it no size;
@@ -503,7 +501,7 @@ namespace Honeywell.RALTERIX.AccuracyCalculator
                     d.PrintVisual(myImage, "Image Print");
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 MessageBox.Show("Printer Not supported");
             }
@@ -540,9 +538,6 @@ namespace Honeywell.RALTERIX.AccuracyCalculator
                 Grp_Directions.Visibility = Visibility.Hidden;
                 Grp_Message.Visibility = Visibility.Hidden;
 
-                this.btn_Print.Visibility = Visibility.Hidden;
-                Btn_SAVE.Visibility = Visibility.Hidden;
-
                
                 SaveFileDialog dlg = new SaveFileDialog();
 
@@ -560,7 +555,7 @@ namespace Honeywell.RALTERIX.AccuracyCalculator
                 }
 
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 MessageBox.Show("Report cannot be saved");
             }
