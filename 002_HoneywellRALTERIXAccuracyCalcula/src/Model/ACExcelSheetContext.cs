@@ -329,7 +329,7 @@ namespace Honeywell.RALTERIX.AccuracyCalculator.Model
                 Marshal.ReleaseComObject(obj);
                 obj = null;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 obj = null;
 
@@ -366,8 +366,8 @@ namespace Honeywell.RALTERIX.AccuracyCalculator.Model
                 errorObjToCreateTxtFile.CreateFiletoLog(fileName);
                 errorObjToCreateTxtFile.LogMessagetoTextFile("Exception has Occured in creating Log files");
                 errorObjToCreateTxtFile.LogMessagetoTextFile("Module: ViewModel-CreateLogFile");
-                errorObjToCreateTxtFile.LogMessagetoTextFile(ex.Message.ToString());
-                errorObjToCreateTxtFile.LogMessagetoTextFile(ex.StackTrace.ToString());
+                errorObjToCreateTxtFile.LogMessagetoTextFile(ex.Message);
+                errorObjToCreateTxtFile.LogMessagetoTextFile(ex.StackTrace);
                 errorObjToCreateTxtFile.LogMessagetoTextFile(" ");
                 errorObjToCreateTxtFile.releaseLogFileObject();
                 errorObjToCreateTxtFile.releaseExceptionLogFileObject();

@@ -32,8 +32,8 @@ namespace Honeywell.RALTERIX.STMSGConverter.ViewModel
                 errorObjToCreateTxtFile.CreateFiletoLog(fileName);
                 errorObjToCreateTxtFile.LogMessagetoTextFile("Exception has Occured in creating Log files");
                 errorObjToCreateTxtFile.LogMessagetoTextFile("Module: ViewModel-CreateLogFile");
-                errorObjToCreateTxtFile.LogMessagetoTextFile(ex.Message.ToString());
-                errorObjToCreateTxtFile.LogMessagetoTextFile(ex.StackTrace.ToString());
+                errorObjToCreateTxtFile.LogMessagetoTextFile(ex.Message);
+                errorObjToCreateTxtFile.LogMessagetoTextFile(ex.StackTrace);
                 errorObjToCreateTxtFile.LogMessagetoTextFile(" ");
                 errorObjToCreateTxtFile.releaseLogFileObject();
                 errorObjToCreateTxtFile.releaseExceptionLogFileObject();
