@@ -370,12 +370,12 @@ namespace Honeywell.RALTERIX.AccuracyCalculator.ViewModel
         //-------------------------------------------------------------
         //- property reference accuracy plus minus value
         //-------------------------------------------------------------
-        private double _refrenceAccuracyPlusMinus;
+        private double _referenceAccuracyPlusMinus;
 
         public double ReferenceAccuracyPlusMinus
         {
-            get { return _refrenceAccuracyPlusMinus; }
-            set { _refrenceAccuracyPlusMinus = value; }
+            get { return _referenceAccuracyPlusMinus; }
+            set { _referenceAccuracyPlusMinus = value; }
         }
 
         //-------------------------------------------------------------
@@ -691,10 +691,8 @@ namespace Honeywell.RALTERIX.AccuracyCalculator.ViewModel
             // Every value is read back from the sheet here. A key read outside a try block throws
             // KeyNotFoundException when absent, and that exception leaves through whichever setter
             // called this method. Keys read inside a try block fall back to 0 instead.
-            Dictionary<string, object> result = new Dictionary<string, object>();//Intializing 
-
             /* Getting updated values from Data Source */
-            result = ACExcelSheetContext.GetUpdatedValues();
+            Dictionary<string, object> result = ACExcelSheetContext.GetUpdatedValues();
 
             //-------------------------------------------------------------
             //-property selected model
@@ -817,12 +815,12 @@ namespace Honeywell.RALTERIX.AccuracyCalculator.ViewModel
                 // plus-minus to 3. If either conversion throws, the catch resets both, so a value
                 // is never shown next to a stale plus-minus.
                 _referenceAccuracy = Math.Round(Convert.ToDouble(result["referenceAccuracy"]), 4);
-                _refrenceAccuracyPlusMinus = Math.Round(Convert.ToDouble(result["referenceAccuracyPlusMinus"]), 3);
+                _referenceAccuracyPlusMinus = Math.Round(Convert.ToDouble(result["referenceAccuracyPlusMinus"]), 3);
             }
             catch
             {
                 _referenceAccuracy = 0;
-                _refrenceAccuracyPlusMinus = 0;
+                _referenceAccuracyPlusMinus = 0;
             }
 
             //-------------------------------------------------------------
