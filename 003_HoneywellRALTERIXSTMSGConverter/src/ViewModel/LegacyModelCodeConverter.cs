@@ -65,7 +65,6 @@ namespace Honeywell.RALTERIX.STMSGConverter.ViewModel
             {
                 descriptionList = new List<DescriptionInfo>();
                 descList = new List<DescriptionInfo>();
-                descriptionTable = new DataTable("DescriptionTable");
                 descriptionTable = CreateDescriptionTable();
                 descriptionMessage = new StringBuilder("Description:");
                 descriptionMessage.AppendLine();
@@ -133,10 +132,10 @@ namespace Honeywell.RALTERIX.STMSGConverter.ViewModel
                 // catch returns false without logging an Invalid row.
                 foreach (var item in allValue)
                 {
-                    if (item.newCodeColumn.ToString().Length > 0)
+                    if (item.newCodeColumn.Length > 0)
                     {
-                        newModelCodeCollection[0] = item.newCodeColumn.ToString();
-                        UpdateDescriptionTable("KeyNumber", "1", item.newCodeColumn.ToString().ToUpper(), legacyCode, "Mapped", "KeyNumber", item.description.ToString());
+                        newModelCodeCollection[0] = item.newCodeColumn;
+                        UpdateDescriptionTable("KeyNumber", "1", item.newCodeColumn.ToUpper(), legacyCode, "Mapped", "KeyNumber", item.description.ToString());
                         descriptionMessage.AppendLine("Legacy KeyNumber " + legacyCode.Trim() + "  is replaced with " + newModelCodeCollection[0]);
                         assignnewModelCode = 1;
                         return true;
@@ -173,14 +172,6 @@ namespace Honeywell.RALTERIX.STMSGConverter.ViewModel
                 if (insertFlag == true)
                 {
                     DescriptionInfo item = new DescriptionInfo(legacyTableNumber, legacyValue, status, currentTableNumber, currentValue, positionInTable, currentSubValue);
-
-                    item.LegacyTableNumber = legacyTableNumber;
-                    item.LegacyValue = legacyValue;
-                    item.Status = status;
-                    item.CurrentTableNumber = currentTableNumber;
-                    item.CurrentValue = currentValue;
-                    item.PositionInTable = positionInTable;
-                    item.CurrentSubValue = currentSubValue;
                     descList.Add(item);
                     descriptionTable.Rows.Add(item.LegacyTableNumber, item.LegacyValue, item.Status, item.CurrentTableNumber, item.CurrentValue, item.PositionInTable, item.CurrentSubValue);
                 }
@@ -202,7 +193,7 @@ namespace Honeywell.RALTERIX.STMSGConverter.ViewModel
                         DescriptionInfo itemToBeRemoved = descList.Where(item => item.PositionInTable.Equals((Convert.ToInt16(positionInTable) + 1).ToString()) && item.CurrentTableNumber.Equals(currentTableNumber)).First();
                         if (itemToBeRemoved.Status.ToUpper().Equals("MAPPED") && itemToBeRemoved.LegacyValue != valueToBeRemoved)
                         {
-                            legacyValueToBeSetInvalid = itemToBeRemoved.LegacyValue.ToString().ToUpper();
+                            legacyValueToBeSetInvalid = itemToBeRemoved.LegacyValue.ToUpper();
                             descList.Remove(itemToBeRemoved);
                             setStatusInvalid = 1;
                         }
@@ -296,11 +287,11 @@ namespace Honeywell.RALTERIX.STMSGConverter.ViewModel
                     // unmapped.
                     foreach (var item in allValue)
                     {
-                        if (item.newCodeColumn.ToString().Length > 0)
+                        if (item.newCodeColumn.Length > 0)
                         {
-                            UpdateDescriptionTable("I", (legacyPositionOneCount + 1).ToString(), item.newCodeColumn.ToString().ToUpper(), legacyCode.ElementAt(legacyPositionOneCount).ToString().Trim(), "Mapped", "I", item.description.ToString());
-                            newModelCodeCollection[1] = newModelCodeCollection[1] + item.newCodeColumn.ToString();
-                            descriptionMessage.AppendLine("Legacy Code Element " + legacyCode.ElementAt(legacyPositionOneCount).ToString() + " at Table 1 is replaced with " + item.newCodeColumn.ToString());
+                            UpdateDescriptionTable("I", (legacyPositionOneCount + 1).ToString(), item.newCodeColumn.ToUpper(), legacyCode.ElementAt(legacyPositionOneCount).ToString().Trim(), "Mapped", "I", item.description.ToString());
+                            newModelCodeCollection[1] = newModelCodeCollection[1] + item.newCodeColumn;
+                            descriptionMessage.AppendLine("Legacy Code Element " + legacyCode.ElementAt(legacyPositionOneCount).ToString() + " at Table 1 is replaced with " + item.newCodeColumn);
                             assignnewModelCode = 1;
                             break;
                         }
@@ -347,8 +338,8 @@ namespace Honeywell.RALTERIX.STMSGConverter.ViewModel
                 int assignnewModelCode = 0;
                 foreach (var item in allValue)
                 {
-                    UpdateDescriptionTable("II", "1", item.newCodeColumn.ToString().ToUpper(), legacyCode.Trim(), "Defaulted", "II", item.description.ToString());
-                    newModelCodeCollection[2] = item.newCodeColumn.ToString();
+                    UpdateDescriptionTable("II", "1", item.newCodeColumn.ToUpper(), legacyCode.Trim(), "Defaulted", "II", item.description.ToString());
+                    newModelCodeCollection[2] = item.newCodeColumn;
                     descriptionMessage.AppendLine("Legacy Code" + legacyCode.Trim() + " at Table 2 is replaced with " + newModelCodeCollection[2] + " in Table2");
                     assignnewModelCode = 1;
                 }
@@ -407,7 +398,7 @@ namespace Honeywell.RALTERIX.STMSGConverter.ViewModel
                     {
                         //intializtion of table number, new value and character position
                         tableNumber = eachItem.tableNumber;
-                        newCodeString = eachItem.newCodeColumn.ToString();
+                        newCodeString = eachItem.newCodeColumn;
                         characterPosition = eachItem.characterPosition;
                         if (newCodeString.Length > 0) //See if the select result is not empty
                         {
@@ -418,9 +409,9 @@ namespace Honeywell.RALTERIX.STMSGConverter.ViewModel
                                 // the list logs the item Invalid; otherwise it is appended, e.g.
                                 // "X" then "Y" gives "X,Y". Table 8 rows do not break the loop, so
                                 // later rows for the same item are still processed.
-                                string[] splittedString = newModelCodeCollection[8].ToString().Split(',');
+                                string[] splittedString = newModelCodeCollection[8].Split(',');
                                 //if the new code string is having the value then show the valid as INVALID
-                                if (splittedString.Contains(newCodeString.ToString()))
+                                if (splittedString.Contains(newCodeString))
                                 {
                                     UpdateDescriptionTable("III", "-1", string.Empty, item.Trim(), "Invalid", string.Empty, string.Empty);
                                     assignnewModelCode = 1;
@@ -429,25 +420,25 @@ namespace Honeywell.RALTERIX.STMSGConverter.ViewModel
                                 {// otherwise the desired value inserted into the model code 
                                     if (newModelCodeCollection[8].Length <= 0)
                                     {
-                                        newModelCodeCollection[8] = newCodeString.ToString();
+                                        newModelCodeCollection[8] = newCodeString;
                                     }
                                     else
                                     {
-                                        newModelCodeCollection[8] = newModelCodeCollection[8] + ',' + newCodeString.ToString();
+                                        newModelCodeCollection[8] = newModelCodeCollection[8] + ',' + newCodeString;
                                     }
                                     assignnewModelCode = 1;
                                     descriptionMessage.AppendLine("Legacy Code " + item + " at Table 3 is positioned at Table 8 with new code " + eachItem.description.ToString());
-                                    UpdateDescriptionTable("III", "-1", newCodeString.ToString().ToUpper(), item.Trim(), "Mapped", "VIII", eachItem.description.ToString());
+                                    UpdateDescriptionTable("III", "-1", newCodeString.ToUpper(), item.Trim(), "Mapped", "VIII", eachItem.description.ToString());
                                 }
                             }
                             else
                             {//split into positve character position for the other table numbers
-                                // characterPositionNum holds the table number and is the
-                                // collection key. Position is either a zero-based index into that
-                                // table's string or "NO MAP", which logs the item and stops at
-                                // this row. Rows for tables 1 and 2 also land here and can only
-                                // fill slots those tables left as '#'.
-                                int characterPositionNum = Convert.ToInt16(tableNumber);
+                                // tableIndex holds the table number and is the collection key.
+                                // Position is either a zero-based index into that table's string
+                                // or "NO MAP", which logs the item and stops at this row. Rows for
+                                // tables 1 and 2 also land here and can only fill slots those
+                                // tables left as '#'.
+                                int tableIndex = Convert.ToInt16(tableNumber);
                                 if (characterPosition.ToUpper().Equals("NO MAP"))
                                 {
                                     UpdateDescriptionTable(string.Empty, "-1", string.Empty, item.Trim(), "No Map", string.Empty, eachItem.description.ToString());
@@ -456,22 +447,21 @@ namespace Honeywell.RALTERIX.STMSGConverter.ViewModel
                                 }
                                 else
                                 {
-                                    int characterPositionSplitted = Convert.ToInt16(characterPosition);
-                                    int replaceIndex = characterPositionSplitted;
+                                    int replaceIndex = Convert.ToInt16(characterPosition);
                                     // A slot already filled by an earlier item is not overwritten;
                                     // the later item is logged Invalid, so item order decides
                                     // which option wins. An index past the end of the string has
                                     // no slot, so that item is logged Invalid too.
-                                    if (newModelCodeCollection[characterPositionNum].ElementAtOrDefault(replaceIndex) == '#')//if the arry to be replaced is having # default character then update the new character
+                                    if (newModelCodeCollection[tableIndex].ElementAtOrDefault(replaceIndex) == '#')//if the arry to be replaced is having # default character then update the new character
                                     {
                                         // A NewCode longer than one character lengthens the string
                                         // and shifts the later slots.
-                                        newModelCodeCollection[characterPositionNum] = newModelCodeCollection[characterPositionNum].Remove(replaceIndex, 1).Insert(replaceIndex, newCodeString);
-                                        descriptionMessage.AppendLine("Legacy Code " + item.Trim() + " at Table 3 is positioned at Table " + characterPositionNum + " with new code " + eachItem.description.ToString() + " at position " + (replaceIndex + 1));
+                                        newModelCodeCollection[tableIndex] = newModelCodeCollection[tableIndex].Remove(replaceIndex, 1).Insert(replaceIndex, newCodeString);
+                                        descriptionMessage.AppendLine("Legacy Code " + item.Trim() + " at Table 3 is positioned at Table " + tableIndex + " with new code " + eachItem.description.ToString() + " at position " + (replaceIndex + 1));
 
                                         assignnewModelCode = 1;
 
-                                        UpdateDescriptionTable("III", (replaceIndex + 1).ToString(), newCodeString.ToString().ToUpper(), item.Trim(), "Mapped", GetRomanLetterEquivalent(characterPositionNum.ToString()), eachItem.description.ToString());
+                                        UpdateDescriptionTable("III", (replaceIndex + 1).ToString(), newCodeString.ToUpper(), item.Trim(), "Mapped", GetRomanLetterEquivalent(tableIndex.ToString()), eachItem.description.ToString());
                                         break;
                                         
                                     }
@@ -593,9 +583,9 @@ namespace Honeywell.RALTERIX.STMSGConverter.ViewModel
                             foreach (var eachItem in allValue)
                             {
                                 newModelCodeCollection[position] = newModelCodeCollection[position].Remove(characterToBeReplacedIndex, 1).Insert(characterToBeReplacedIndex, eachItem.defaultValue);
-                                descriptionMessage.AppendLine("Position " + (characterToBeReplacedIndex + 1).ToString() + " in table " + position.ToString() + " is defaulted to character " + eachItem.defaultValue.ToString());
+                                descriptionMessage.AppendLine("Position " + (characterToBeReplacedIndex + 1).ToString() + " in table " + position.ToString() + " is defaulted to character " + eachItem.defaultValue);
                                 assignnewModelCode = 1;
-                                UpdateDescriptionTable(string.Empty,(characterToBeReplacedIndex+1).ToString(),eachItem.defaultValue.ToString().ToUpper(),string.Empty,"Defaulted",GetRomanLetterEquivalent(position.ToString()),eachItem.description.ToString());
+                                UpdateDescriptionTable(string.Empty,(characterToBeReplacedIndex+1).ToString(),eachItem.defaultValue.ToUpper(),string.Empty,"Defaulted",GetRomanLetterEquivalent(position.ToString()),eachItem.description.ToString());
                             }
                             if (assignnewModelCode == 0)
                             {
