@@ -30,7 +30,6 @@ namespace Honeywell.RALTERIX.STMSGConverter
         {
             //Gets the Screen resolution value.
             var width = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width;
-            var height = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height;
             //Creating Error logger class object
             objErrorLogging = new ErrorLog();
             //Non Generated code
@@ -241,7 +240,6 @@ namespace Honeywell.RALTERIX.STMSGConverter
                     // Example: "STD120-E1H-" becomes "STD120-E1H".
                     if(transformedCode.ToString().Length > 0)
                     this.txtNewCode.Text = transformedCode.ToString().Substring(0, transformedCode.ToString().Length - 1).ToUpper();
-                    DataTable listInfo = LegacyModelCodeConverter.descriptionTable;
                     this.txtBlckConversions.Visibility = System.Windows.Visibility.Hidden;
                     //Configure the report viewer display and data set
                     this.windowsFormsHost.Visibility = System.Windows.Visibility.Visible;
@@ -418,7 +416,7 @@ namespace Honeywell.RALTERIX.STMSGConverter
                 FlowDocument document = new FlowDocument();
                 document.Blocks.Add(new Paragraph(new Run("Legacy Code: " + txtLegacyCode.Text)));
                 document.Blocks.Add(new Paragraph(new Run("New Code: " + txtNewCode.Text)));
-                if ((bool)oPrintdialog.ShowDialog().GetValueOrDefault())
+                if (oPrintdialog.ShowDialog().GetValueOrDefault())
                 {
                     oPrintdialog.PrintDocument(((IDocumentPaginatorSource)document).DocumentPaginator, "SGKA");
                 }
