@@ -16,7 +16,6 @@ namespace Honeywell.RALTERIX.ACCommon.IO
         private XmlDocument doc;
         private static AccuracyCalculatorMetaDataMaster instance = null;
 
-        readonly Dictionary<string, ACMetaDataCellItemList> acCellInformationDetails;
         private AccuracyCalculatorMetaDataMaster()
         {
             doc = new XmlDocument();
@@ -80,9 +79,8 @@ namespace Honeywell.RALTERIX.ACCommon.IO
                 return models.ToArray();
 
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                string message = e.Message;
                 return null;
             }
         }
