@@ -20,11 +20,9 @@ namespace Honeywell.RALTERIX.AccuracyCalculator
                 this.Exit += new ExitEventHandler(Application_Exit);
 
                 //Setting the Log File Name
-                String sTimeFileName = String.Empty;
-
                 // DateTime text follows the current culture. '/' and ':' cannot appear in Windows
                 // file names, so a time such as "9:05:07" becomes "9-05-07".
-                sTimeFileName = System.DateTime.Now + ".txt";
+                String sTimeFileName = System.DateTime.Now + ".txt";
                 sTimeFileName = sTimeFileName.Replace('/', '-');
                 sTimeFileName = sTimeFileName.Replace(':', '-');
 
